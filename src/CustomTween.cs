@@ -122,7 +122,7 @@ public class CustomTween : MonoBehaviour
         // An empty array also lands in the path branch.
         if (customPath.Length == 1) 
         {
-            arg.Add("position", customPath);
+            arg.Add("position", customPath[0]);
         }
         else 
         {
