@@ -94,10 +94,7 @@ namespace UnityEngine
 
         internal static void Awake(GameObject gameObject)
         {
-            foreach (Component component in gameObject.components.ToArray())
-            {
-                Send(component, "Awake", null);
-            }
+            gameObject.SendMessage("Awake", null);
             foreach (Transform child in gameObject.transform.children.ToArray())
             {
                 Awake(child.gameObject);
